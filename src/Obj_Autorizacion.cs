@@ -89,15 +89,14 @@ namespace Obj_Produccion
         {
             get
             {
-                if (dc.TipoDT == null)
+                if (dc == null)
                     return DBNull.Value;
                 else
                     return dc.TipoDT;
             }
             set
             {
-                // Each assignment replaces the Obj_DatosComunes instance; reading TipoDT before
-                // any assignment fails because dc is never created elsewhere in this class.
+                // Each assignment replaces the Obj_DatosComunes instance.
                 dc = new Obj_DatosComunes(false);
                 dc.TipoDT = value;
             }

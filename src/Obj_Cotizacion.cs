@@ -571,9 +571,9 @@ namespace Obj_Produccion
 
 
                 if ((value == null) | (value.ToString().Equals(string.Empty)))
-                    new Util.S_Excepcion("E", mensajeVacia);
+                    throw new Util.S_Excepcion("E", mensajeVacia);
                 else if (value.ToString().Equals("null"))
-                    new Util.S_Excepcion("E", mensajeVacia);
+                    throw new Util.S_Excepcion("E", mensajeVacia);
                 else
                 {
                     if (entero > maxLongEntero)
@@ -626,9 +626,9 @@ namespace Obj_Produccion
 
 
                 if ((value == null) | (value.ToString().Equals(string.Empty)))
-                    new Util.S_Excepcion("E", mensajeVacia);
+                    throw new Util.S_Excepcion("E", mensajeVacia);
                 else if (value.ToString().Equals("null"))
-                    new Util.S_Excepcion("E", mensajeVacia);
+                    throw new Util.S_Excepcion("E", mensajeVacia);
                 else
                 {
                     if (entero > maxLongEntero)

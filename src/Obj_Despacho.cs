@@ -1,4 +1,4 @@
-using Listados;
+using static Obj_Produccion.Listados;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

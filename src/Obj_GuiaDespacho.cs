@@ -747,9 +747,8 @@ namespace Obj_Produccion
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _RutTransportista = DBNull.Value;
                 else {
-                    int tipoDesp;
                     // Si el tipo de despacho es venta (1), no se requiere rut de transportista
-                    if (_TipoDespacho != null && _TipoDespacho != DBNull.Value && int.TryParse(_TipoDespacho.ToString(), out tipoDesp) && tipoDesp == 1)
+                    if (_TipoDespacho != null && _TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1)
                     {
                         _RutTransportista = DBNull.Value;
                     }
@@ -1839,9 +1838,7 @@ namespace Obj_Produccion
             {
                 Obj_Producto objProducto = new Obj_Producto();
                 objProducto.PesoBruto = value;
-                // The weight is checked by Obj_Producto, but the value is stored as it was passed,
-                // while the sibling setters store the product's normalised value.
-                _PesoBruto = value;                
+                _PesoBruto = objProducto.PesoBruto;                
             }
         }
 

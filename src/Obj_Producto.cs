@@ -319,7 +319,7 @@ namespace Obj_Produccion
             {
                 // si las dos estan vacias retorno null
                 if ((bool)UnidadMedidaOpcional & PesoBase.ToString() == String.Empty & value.ToString() == String.Empty)
-                    PESO_BASE = DBNull.Value;
+                    UNIDAD_MEDIDA = DBNull.Value;
                 else
                 {
                     // si llegamos aqui alguna de las dos esta vacia retorna excepcion
@@ -2517,7 +2517,7 @@ namespace Obj_Produccion
             set
             {
                 if (value.Equals(""))
-                    throw new Util.S_Excepcion("E", "La proporción puede estar vacía");
+                    throw new Util.S_Excepcion("E", "La proporción no puede estar vacía");
 
                 if (value.Equals("null"))
                     PROPORCION = DBNull.Value;

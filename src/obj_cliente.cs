@@ -281,7 +281,7 @@ namespace Obj_Produccion
             }
             set
             {
-                int largo = 11;
+                int largo = 12;
 
                 if (value == null)
                     _RutCompleto = System.DBNull.Value;
