@@ -1,5 +1,7 @@
+using System;
 using System.Globalization;
 using System.Threading;
+using Xunit;
 
 namespace Obj_Produccion.Tests
 {
@@ -12,6 +14,14 @@ namespace Obj_Produccion.Tests
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-CL");
+        }
+
+        /// <summary>
+        /// The message the screen would show for an entry the object rejects.
+        /// </summary>
+        protected static string Error(Action entrada)
+        {
+            return Assert.ThrowsAny<Exception>(entrada).Message;
         }
     }
 }
