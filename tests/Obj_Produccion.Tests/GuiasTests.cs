@@ -95,7 +95,11 @@ namespace Obj_Produccion.Tests
             Assert.Equal(10L, packing.CodDespacho);
             Assert.Equal(DBNull.Value, packing.CodPedido);
             Assert.Equal("10.000.013-K", packing.RutTransportista);
+            packing.RutChofer = "1-9";
+            Assert.Equal("1-9", packing.RutChofer);
             Assert.Equal("El Rut del transportista es incorrecto.", Error(() => packing.RutTransportista = "10.000.013-1"));
+            Assert.Equal("El Rut del transportista es incorrecto.", Error(() => packing.RutTransportista = "1.0000.013-K"));
+            Assert.Equal("El Rut del chofer es incorrecto.", Error(() => packing.RutChofer = "RUT 1-9"));
             Assert.Equal("El número (identificación) de camión no puede estar vacío.", Error(() => packing.NumeroCamion = ""));
             Assert.Equal("El código del despacho debe ser numérico y entero.", Error(() => packing.CodDespacho = "D10"));
 
