@@ -114,9 +114,9 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    // Every non-digit becomes the culture separator. With separator "." the input
-                    // "12a5" becomes "12.5" and is accepted as 12.5, and "1,5" is read as 1.5.
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    // A dot or comma becomes the culture separator. With separator "." the input
+                    // "1,5" is read as 1.5, and a letter, as in "12a5", is left for the parse to reject.
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     // Only the first two pieces are counted. For "1.2.3", dato[0] is "1" and
                     // dato[1] is "2", and the third piece is never measured here. It is left to
@@ -257,7 +257,7 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     String[] dato = value.ToString().Split(separador.ToCharArray());
 
@@ -410,7 +410,7 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     String[] dato = value.ToString().Split(separador.ToCharArray());
 
@@ -508,7 +508,7 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     String[] dato = value.ToString().Split(separador.ToCharArray());
 

@@ -27,9 +27,8 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _Ruta = DBNull.Value;
                 else
                 {
-                    // Only the exact empty string is rejected; whitespace passes this check and
-                    // the length check, then is trimmed to an empty string.
-                    if (value.Equals("")) throw new Exception("La ruta del archivo no puede estar vacía.");
+                    // Empty or whitespace-only text is rejected.
+                    if (value.ToString().Trim().Equals("")) throw new Exception("La ruta del archivo no puede estar vacía.");
                     // The length limit is checked before trimming, so surrounding spaces count
                     // toward the 300.
                     if (value.ToString().Length > largo) throw new Exception("La ruta del archivo no puede tener más de " + largo.ToString() + " carácteres");
@@ -52,7 +51,7 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _NombreArchivo = DBNull.Value;
                 else
                 {
-                    if (value.Equals("")) throw new Exception("El nombre del archivo no puede estar vacío.");
+                    if (value.ToString().Trim().Equals("")) throw new Exception("El nombre del archivo no puede estar vacío.");
                     if (value.ToString().Length > largo) throw new Exception("El nombre del archivo no puede tener más de " + largo.ToString() + " carácteres");
                     _NombreArchivo = value.ToString().Trim();
                 }
@@ -73,7 +72,7 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _ExtensionArchivo = DBNull.Value;
                 else
                 {
-                    if (value.Equals("")) throw new Exception("La extensión del archivo no puede estar vacía.");
+                    if (value.ToString().Trim().Equals("")) throw new Exception("La extensión del archivo no puede estar vacía.");
                     if (value.ToString().Length > largo) throw new Exception("La extensión del archivo no puede tener más de " + largo.ToString() + " carácteres");
                     _ExtensionArchivo = value.ToString().Trim();
                 }
@@ -118,7 +117,7 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _NumeroDocumento = DBNull.Value;
                 else
                 {
-                    if (value.Equals("")) throw new Exception("El número de documento no puede estar vacío.");
+                    if (value.ToString().Trim().Equals("")) throw new Exception("El número de documento no puede estar vacío.");
                     if (value.ToString().Length > largo) throw new Exception("El número de documento no puede tener más de " + largo.ToString() + " carácteres");
                     _NumeroDocumento = value.ToString().Trim();
                 }
@@ -139,7 +138,7 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _TipoDocumento = DBNull.Value;
                 else
                 {
-                    if (value.Equals("")) throw new Exception("El tipo de documento no puede estar vacío.");
+                    if (value.ToString().Trim().Equals("")) throw new Exception("El tipo de documento no puede estar vacío.");
                     if (value.ToString().Length > largo) throw new Exception("El tipo de documento no puede tener más de " + largo.ToString() + " carácteres");
                     _TipoDocumento = value.ToString().Trim();
                 }
@@ -160,7 +159,7 @@ namespace Obj_Produccion
                 else if (value.Equals("null") | value == DBNull.Value) _DescripcionTipoDocumento = DBNull.Value;
                 else
                 {
-                    if (value.Equals("")) throw new Exception("La descripción del tipo de documento no puede estar vacía.");
+                    if (value.ToString().Trim().Equals("")) throw new Exception("La descripción del tipo de documento no puede estar vacía.");
                     if (value.ToString().Length > largo) throw new Exception("La descripción del tipo de documento no puede tener más de " + largo.ToString() + " carácteres");
                     _DescripcionTipoDocumento = value.ToString().Trim();
                 }
@@ -192,7 +191,7 @@ namespace Obj_Produccion
                         {
                             // The date is parsed and stored as text in the short date pattern of
                             // the current culture, not as a DateTime.
-                            _FechaDocumento = DateTime.Parse(value.ToString()).ToShortDateString();
+                            _FechaDocumento = Util.Utilidades.LeerFecha(value).ToShortDateString();
                         }
                         catch
                         {

@@ -137,7 +137,7 @@ namespace Obj_Produccion
 
                         _FolioDesde = valor;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
                         throw new Exception("El folio desde autorizado debe ser numérico, entero y menor a 2147 millones");
                     }
@@ -178,7 +178,7 @@ namespace Obj_Produccion
 
                         _FolioHasta = valor;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
                         throw new Exception("El folio hasta autorizado debe ser numérico, entero y menor a 2147 millones");
                     }
@@ -210,7 +210,7 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            _Fecha = DateTime.Parse(value.ToString());
+                            _Fecha = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {

@@ -22,9 +22,8 @@ namespace Obj_Produccion
             }
             set
             {
-                // An empty description clears the value; a null assignment throws
-                // NullReferenceException here since value is dereferenced first.
-                if (value.Equals("")) DESCRIPCION = DBNull.Value;
+                // A null or empty description clears the value.
+                if (value == null || value.Equals("")) DESCRIPCION = DBNull.Value;
                 else
                 {
                     // The 100-character limit is checked before trimming.
@@ -47,12 +46,12 @@ namespace Obj_Produccion
             set
             {
                 // Unlike the other classes, DBNull or "null" is not accepted and fails in
-                // DateTime.Parse with the format message.
+                // the date parse with the format message.
                 if (value.Equals("")) throw new S_Excepcion("E", "Debe seleccionar una fecha inhábil.");
 
                 try
                 {
-                    FECHA_DESDE = DateTime.Parse(value.ToString());
+                    FECHA_DESDE = Util.Utilidades.LeerFecha(value);
                 }
                 catch
                 {
@@ -77,7 +76,7 @@ namespace Obj_Produccion
 
                 try
                 {
-                    FECHA_HASTA = DateTime.Parse(value.ToString());
+                    FECHA_HASTA = Util.Utilidades.LeerFecha(value);
                 }
                 catch
                 {

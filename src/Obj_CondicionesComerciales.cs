@@ -209,11 +209,11 @@ namespace Obj_Produccion
                             vstr = vstr.Replace("-", "");
                             sign = "-";
                         }
-                        // Every non-digit character becomes the culture's separator. On an es-CL
+                        // A dot or comma becomes the culture's separator. On an es-CL
                         // machine ("," separator), "1.234,5" becomes "1,234,5": the integer part
                         // has 1 digit and the decimal part has 3, so the input is rejected for
                         // having too many decimals.
-                        vstr = Regex.Replace(vstr, @"\D", separador);
+                        vstr = Regex.Replace(vstr, @"[.,]", separador);
                         string[] part = vstr.Split(separador.ToCharArray());
                         int lenInt = 0;
                         int lenDec = 0;
@@ -326,9 +326,9 @@ namespace Obj_Produccion
                 else
                 {
                     if (!permiteValoresVacios && value.ToString().Trim() == string.Empty) throw new Exception("La fecha desde no puede estar vacía.");
-                    // Convert.ToDateTime parses strings with the current culture. .Date drops the
+                    // Text typed dd-mm-aaaa is read day first in any culture. .Date drops the
                     // time part, so the range comparison works on whole days.
-                    try { _FechaDesde = Convert.ToDateTime(value).Date; }
+                    try { _FechaDesde = Util.Utilidades.LeerFecha(value).Date; }
                     catch { throw new Exception("El formato de la fecha desde es incorrecto."); }
                 }
             }
@@ -346,7 +346,7 @@ namespace Obj_Produccion
                     if (!permiteValoresVacios && value.ToString().Trim() == string.Empty) throw new Exception("La fecha hasta no puede estar vacía.");
                     try
                     {
-                        DateTime fh = Convert.ToDateTime(value).Date;
+                        DateTime fh = Util.Utilidades.LeerFecha(value).Date;
                         // The range is only checked when FechaDesde was set earlier. Setting
                         // FechaHasta first, or changing FechaDesde later, skips this check.
                         if (_FechaDesde != null && _FechaDesde != DBNull.Value)

@@ -50,7 +50,7 @@ namespace Obj_Produccion
                         {
                             throw;
                         }
-                        catch
+                        catch (Exception ex) when (!(ex is Util.S_Excepcion))
                         {
                             throw new Util.S_Excepcion("E", "El código del contacto debe ser numérico");
                         }

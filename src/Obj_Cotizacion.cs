@@ -76,7 +76,7 @@ namespace Obj_Produccion
 
                         COD_COTIZACION = codigo.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
                         throw new Util.S_Excepcion("E", "El código de la cotización debe ser numérico");
                     }
@@ -161,7 +161,7 @@ namespace Obj_Produccion
 
                         RUT = num1.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
                         throw new Util.S_Excepcion("E", "El rut debe ser numérico");
                     }
@@ -213,10 +213,9 @@ namespace Obj_Produccion
                         throw new Util.S_Excepcion("E", "La fecha de la cotización debe tener 8 carácteres en formato dd-mm-aaaa");
                     try
                     {
-                        // DateTime.Parse follows the current culture, so the order of day and
-                        // month depends on the machine's settings. The value is stored as a
-                        // DateTime, not as text.
-                        FECHA = DateTime.Parse(value.ToString());
+                        // Text typed dd-mm-aaaa is read day first whatever the machine's settings.
+                        // The value is stored as a DateTime, not as text.
+                        FECHA = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -377,7 +376,7 @@ namespace Obj_Produccion
 
                     NETO = num1.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {
                     throw new Util.S_Excepcion("E", "El neto debe ser numérico");
                 }
@@ -406,7 +405,7 @@ namespace Obj_Produccion
 
                     IVA = num1.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {
                     throw new Util.S_Excepcion("E", "El IVA debe ser numérico");
                 }
@@ -438,7 +437,7 @@ namespace Obj_Produccion
 
                         OTROS_IMPUESTOS = num1.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
                         throw new Util.S_Excepcion("E", "Otros Impuestos debe ser numérico");
                     }
@@ -468,7 +467,7 @@ namespace Obj_Produccion
 
                     TOTAL = num1.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {
                     throw new Util.S_Excepcion("E", "El total debe ser numérico");
                 }

@@ -36,9 +36,9 @@ namespace Obj_Produccion
                 // checks below.
                 try { value = Tipos.GetValueFromDescription<Tipos.TipoDT>(value.ToString()); }
                 catch { }
-                if (Enum.IsDefined(typeof(Tipos.TipoDT), value))
+                if (value != null && Enum.IsDefined(typeof(Tipos.TipoDT), value))
                     value = ((int)(Tipos.TipoDT)value).ToString();
-                else
+                else if (value != null)
                 {
                     if (int.TryParse(value.ToString(), out int num1))
                     {
@@ -72,7 +72,7 @@ namespace Obj_Produccion
                             throw new Exception("El código del tipo de documento tributario no debe ser menor que cero.");
                         _TipoDT = num1;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
                         throw new Exception("El código del tipo de documento tributario debe ser numérico, entero y menor a 32000");
                     }
@@ -142,7 +142,7 @@ namespace Obj_Produccion
                 int longInt = 2;
                 if (value is null)
                     _Mes = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") | value == DBNull.Value)
                     _Mes = DBNull.Value;
                 else if (permiteValoresVacios & value.ToString() == string.Empty)
                     _Mes = DBNull.Value;

@@ -87,9 +87,8 @@ namespace Obj_Produccion
                 {
                     if (value.ToString() == string.Empty)
                         throw new Exception("La fecha de despacho no puede estar vacía.");
-                    // DateTime.Parse follows the current culture, so the order of day and month
-                    // depends on the machine's settings.
-                    try { _FechaDespacho = DateTime.Parse(value.ToString()); }
+                    // Text typed dd-mm-aaaa is read day first whatever the machine's settings.
+                    try { _FechaDespacho = Util.Utilidades.LeerFecha(value); }
                     catch { throw new Exception("La fecha de despacho debe estar en formato dd-mm-aaaa"); }
                 }
             }

@@ -216,8 +216,8 @@ namespace Obj_Produccion
                     signo = "-";
                 }
 
-                //Reemplazamos todos los caracteres que no sean dígitos por la separación de decimales
-                value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", this.separador);
+                //Reemplazamos el punto o la coma por la separación de decimales
+                value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", this.separador);
 
                 //Expresión con el número y los digitos correspondientes
                 string[] strDatosDecimal = (value.ToString()).Split(this.separador.ToCharArray());
@@ -404,7 +404,7 @@ namespace Obj_Produccion
             }
         }
         /// <summary>
-        /// Parsed with DateTime.Parse in the current culture. No check here compares it with
+        /// Read dd-mm-aaaa day first, other text in the current culture. No check here compares it with
         /// FechaVencimiento.
         /// </summary>
         public object FechaElaboracion
@@ -436,7 +436,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        this._FechaElaboracion = DateTime.Parse(value.ToString());
+                        this._FechaElaboracion = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -476,7 +476,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        this._FechaVencimiento = DateTime.Parse(value.ToString());
+                        this._FechaVencimiento = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {

@@ -67,7 +67,7 @@ namespace Obj_Produccion
 
         /// <summary>
         /// This is read once, from the current culture, when the instance is built. RutCliente uses
-        /// it both to mark and to split the non-digit parts of a rut, so the culture in force at
+        /// it both to mark and to split the dot and comma parts of a rut, so the culture in force at
         /// construction decides how "12.345.678" is split.
         /// </summary>
         private String separador = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
@@ -99,9 +99,9 @@ namespace Obj_Produccion
                     // leading zero counts toward the 18 characters.
                     if (value.ToString().Length > 18)
                         throw new S_Excepcion("E", "El código de la factura no puede tener más de 18 dígitos"); 
-                    // Any failure inside this block reaches the caller as the "debe ser numérico"
-                    // message, including the negative-value exception thrown just below, because
-                    // the bare catch replaces it.
+                    // Any parse failure inside this block reaches the caller as the "debe ser
+                    // numérico" message; the negative-value exception thrown just below passes
+                    // the catch unchanged.
                     try
                     {
                         long longint = Int64.Parse(value.ToString());
@@ -111,7 +111,7 @@ namespace Obj_Produccion
                         // For example, "0042" is stored as "42".
                         COD_FACTURA = longint.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código de la factura debe ser numérico");
                     }
@@ -147,7 +147,7 @@ namespace Obj_Produccion
                             throw new S_Excepcion("E", "El número de la factura no debe ser menor que cero");
                         NUMERO_FACTURA = longint.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El número de la factura debe ser numérico");
                     }
@@ -181,8 +181,8 @@ namespace Obj_Produccion
                     return FECHA;
 
             }
-            // DateTime.Parse follows the current culture. The formats it accepts therefore depend
-            // on the machine, whatever the message says about dd-mm-aaaa.
+            // Text typed dd-mm-aaaa is read day first on any machine; other forms follow the
+            // current culture.
             set
             {
                 if (value.Equals(""))
@@ -193,7 +193,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        FECHA = DateTime.Parse(value.ToString());
+                        FECHA = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -225,7 +225,7 @@ namespace Obj_Produccion
                         throw new S_Excepcion("E", "El valor neto no debe ser menor que cero");
                     NETO = longint.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El valor neto debe ser numérico y entero");
                 }
@@ -254,7 +254,7 @@ namespace Obj_Produccion
                         throw new S_Excepcion("E", "El IVA no puede ser menor que cero");
                     IVA = longint.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El IVA debe ser numérico y entero");
                 }
@@ -321,7 +321,7 @@ namespace Obj_Produccion
                             throw new S_Excepcion("E", "Otros Impuestos no debe ser menor que cero");
                         OTROS_IMPUESTOS = longint.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos debe ser numérico y entero");
                     }
@@ -353,7 +353,7 @@ namespace Obj_Produccion
                             throw new S_Excepcion("E", "Otros Impuestos Recuperables no debe ser menor que cero");
                         OTROS_IMPUESTOS_RECUPERABLES = longint.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos Recuperables debe ser numérico y entero");
                     }
@@ -371,7 +371,7 @@ namespace Obj_Produccion
 
             }
             // This is required and must be a non-negative whole number. The negative-value message
-            // is replaced by the numeric-format message in the catch block.
+            // passes the catch block unchanged.
             set
             {
                 if (value.Equals(""))
@@ -383,7 +383,7 @@ namespace Obj_Produccion
                         throw new S_Excepcion("E", "El total no puede ser menor que cero");
                     TOTAL = longint.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El total debe ser numérico y entero");
                 }
@@ -517,7 +517,7 @@ namespace Obj_Produccion
                     if (resolved != null)
                     {
                         // The field always ends up holding the enum type, never the input text.
-                        // DiasCredito relies on this when it casts the field.
+                        // DiasCredito relies on this when it compares the field with Crédito.
                         _FormaPago = (dte.Tipos.FormaPago)resolved;
                         return;
                     }
@@ -544,9 +544,8 @@ namespace Obj_Produccion
                     _DiasCredito = DBNull.Value;
                 return _DiasCredito;
             }
-            // FormaPago must be set before this property. The cast on the FormaPago check unboxes
-            // the stored value, and DBNull cannot be unboxed to the enum, so the cast throws when
-            // FormaPago is unset.
+            // FormaPago should be set before this property: while it is unset or DBNull, the
+            // payment is not taken as credit, so empty text clears the days.
             set
             {
                 int columnLength = 5;
@@ -555,7 +554,7 @@ namespace Obj_Produccion
                     _DiasCredito = DBNull.Value;
                 else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _DiasCredito = DBNull.Value;
-                else if ((dte.Tipos.FormaPago)this.FormaPago != dte.Tipos.FormaPago.Crédito && value.ToString() == string.Empty)
+                else if (!dte.Tipos.FormaPago.Crédito.Equals(this.FormaPago) && value.ToString() == string.Empty)
                     _DiasCredito = DBNull.Value;
                 else
                 {
@@ -592,7 +591,7 @@ namespace Obj_Produccion
                 return _FechaVencimiento;
             }
             // Null, DBNull, "null" and empty text all clear the field. Any other value must parse
-            // as a date under the current culture.
+            // as a date: dd-mm-aaaa, or a form of the current culture.
             set
             {
 
@@ -608,7 +607,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        _FechaVencimiento = DateTime.Parse(value.ToString());
+                        _FechaVencimiento = Util.Utilidades.LeerFecha(value);
 
                     }
                     catch
@@ -667,7 +666,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        _FechaOC = DateTime.Parse(value.ToString());
+                        _FechaOC = Util.Utilidades.LeerFecha(value);
 
                     }
                     catch
@@ -732,7 +731,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        _FechaNotaPedido = DateTime.Parse(value.ToString());
+                        _FechaNotaPedido = Util.Utilidades.LeerFecha(value);
 
                     }
                     catch
@@ -778,7 +777,7 @@ namespace Obj_Produccion
 
                     string negative = string.Empty;
 
-                    // A leading minus is taken off before the non-digit replacement, so that it is
+                    // A leading minus is taken off before the dot and comma replacement, so that it is
                     // not turned into a separator, and it is added back for the parse. That way
                     // "-5" reaches the geZero check instead of being split as "" and "5". Any
                     // other minus signs are removed by the Replace.
@@ -788,7 +787,7 @@ namespace Obj_Produccion
                     }
                    
                     // Reemplazar cualquier carácter que no sea dígito con el separador decimal
-                    value = Regex.Replace(value.ToString(), @"\D",separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
                                         
                     string[] split = value.ToString().Split(separador.ToCharArray());
                                         
@@ -799,7 +798,7 @@ namespace Obj_Produccion
                     
 
 
-                    // Because maxDecimales is 0, any non-digit after the first digit causes a
+                    // Because maxDecimales is 0, any dot or comma after the first digit causes a
                     // rejection. The 10-digit limit applies to the first group only.
                     if (enteros > maxEnteros)
                         throw new Exception(eEnteros);
@@ -1090,7 +1089,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        FECHA_IMPRESION = DateTime.Parse(value.ToString());
+                        FECHA_IMPRESION = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -1147,10 +1146,10 @@ namespace Obj_Produccion
                             throw new Exception("El total exento no debe ser menor que cero.");
                         _TotalExento = longint;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
-                        // Every failure in the try block, including the negative-value check, is
-                        // reported with this message.
+                        // Every parse failure in the try block is reported with this message; the
+                        // negative-value check keeps its own.
                         throw new Exception("El total exento debe ser numérico y entero.");
                     }
 
@@ -1183,14 +1182,14 @@ namespace Obj_Produccion
         {
             get
             {
-                if (_DTE == null)
+                if (_DTE == null || _DTE == DBNull.Value)
                     return DBNull.Value;
                 else
                 {
-                    // Reading this property adds the ISO-8859-1 declaration and writes it back
-                    // into the field. After the first read, the stored text always carries the
-                    // declaration.
-                    if (!_DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                    // Reading this property adds the ISO-8859-1 declaration, unless the document
+                    // has one of its own, and writes it back into the field. After the first
+                    // read, the stored text always carries a declaration.
+                    if (!_DTE.ToString().StartsWith("<?xml"))
                         _DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _DTE.ToString();
                     return _DTE;
                 }
@@ -1598,7 +1597,7 @@ namespace Obj_Produccion
                     if (resolved != null)
                     {
                         // The field always holds the enum type or DBNull. The transport setters
-                        // convert it with Convert.ToInt32.
+                        // convert it with Convert.ToInt32 when it is not DBNull.
                         _TipoDespacho = (dte.Tipos.TipoDespacho)resolved;
                         return;
                     }
@@ -1639,7 +1638,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _RutTransportista = DBNull.Value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _RutTransportista = DBNull.Value;
                 else
                 {
@@ -1684,7 +1683,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _Chofer = DBNull.Value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _Chofer = DBNull.Value;
                 else
                 {
@@ -1720,7 +1719,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _RutChofer = DBNull.Value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _RutChofer = DBNull.Value;
                 else
                 {
@@ -1758,7 +1757,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _Patente = value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _Patente = DBNull.Value;
                 else
                 {
@@ -1796,7 +1795,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _PatenteCarro = value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _PatenteCarro = DBNull.Value;
                 else
                 {
@@ -1816,7 +1815,7 @@ namespace Obj_Produccion
                 return _FechaSalida;
             }
             // Glosa text or a customer pickup clears the date. In every other case the date is
-            // required and is parsed under the current culture.
+            // required and is read as dd-mm-aaaa or in the current culture.
             set
             {
                 if (value == null)
@@ -1828,7 +1827,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _FechaSalida = DBNull.Value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _FechaSalida = DBNull.Value;
                 else
                 {
@@ -1836,7 +1835,7 @@ namespace Obj_Produccion
                         throw new Exception("La fecha de salida del transporte no puede estar vacía.");
                     try
                     {
-                        _FechaSalida = DateTime.Parse(value.ToString());
+                        _FechaSalida = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -1867,7 +1866,7 @@ namespace Obj_Produccion
                 if (value.ToString() == Tipos.GlosaTransporte.Cuenta_Cliente.ToString() || value.ToString() == Tipos.GetDescription(Tipos.GlosaTransporte.Cuenta_Facturador))
                     _FechaLlegada = DBNull.Value;
                 else
-                if (Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
+                if (this._TipoDespacho != DBNull.Value && Convert.ToInt32(this._TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _FechaLlegada = DBNull.Value;
                 else
                 {
@@ -1875,7 +1874,7 @@ namespace Obj_Produccion
                         throw new Exception("La fecha de llegada del transporte no puede estar vacía.");
                     try
                     {
-                        _FechaLlegada = DateTime.Parse(value.ToString());
+                        _FechaLlegada = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {

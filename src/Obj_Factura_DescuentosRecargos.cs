@@ -383,7 +383,7 @@ namespace Obj_Produccion
 						signo ="-";
 					}
 					//reemplazo en caso de que el valor llegue con otro separador
-					value=Regex.Replace(value.ToString(),@"\D",separador);
+					value=Regex.Replace(value.ToString(), @"[.,]", separador);
 
 					// Only the first two pieces are measured. Digits after a second separator are
 					// not counted toward either limit.
@@ -463,7 +463,7 @@ namespace Obj_Produccion
 						signo ="-";
 					}
 					//reemplazo en caso de que el valor llegue con otro separador
-					value=Regex.Replace(value.ToString(),@"\D",separador);
+					value=Regex.Replace(value.ToString(), @"[.,]", separador);
 
 					string [] splitValue=value.ToString().Split(separador.ToCharArray());
 

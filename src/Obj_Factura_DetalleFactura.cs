@@ -14,7 +14,7 @@ namespace Obj_Produccion
     public class Obj_Factura_DetalleFactura
     {
         /// <summary>
-        /// The decimal separator of the current culture. The decimal setters turn every non-digit
+        /// The decimal separator of the current culture. The decimal setters turn every dot or comma
         /// into this character, so the same text can validate differently on machines with
         /// different regional settings.
         /// </summary>
@@ -122,10 +122,10 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    // Any non-digit, whether '.', ',' or a letter, becomes the culture separator.
+                    // A '.' or ',' becomes the culture separator; a letter is left for the parse to reject.
                     // For example, "1234.5" with a ',' separator becomes "1234,5", giving 4
                     // integer digits and 1 decimal digit.
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     // Only the first two pieces are measured. Text with several separators is left
                     // for decimal.Parse to accept or reject.
@@ -193,9 +193,9 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    // Same normalisation as Cantidad: every non-digit becomes the culture
+                    // Same normalisation as Cantidad: every dot or comma becomes the culture
                     // separator before the digit count.
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
                     if (split.GetLength(0) > 1) ipd = split[1].Length;
@@ -301,7 +301,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
@@ -422,9 +422,7 @@ namespace Obj_Produccion
             }
         }
         /// <summary>
-        /// Only null maps to DBNull here. DBNull.Value turns into empty text, which bool.Parse
-        /// rejects, so assigning DBNull throws the format message. Accepted text is "true" or
-        /// "false" in any case.
+        /// Null and DBNull map to DBNull here. Accepted text is "true" or "false" in any case.
         /// </summary>
         public object DetalleExento
         {
@@ -435,7 +433,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value == null) _DetalleExento = DBNull.Value;
+                if (value == null || value == DBNull.Value) _DetalleExento = DBNull.Value;
                 else
                 {
                     try
@@ -518,7 +516,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
@@ -579,7 +577,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
@@ -863,7 +861,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
@@ -953,7 +951,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;
@@ -1014,7 +1012,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     String[] split = value.ToString().Split(separador.ToCharArray());
                     if (split.GetLength(0) > 0) idp = split[0].Length;

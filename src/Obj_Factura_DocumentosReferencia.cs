@@ -106,8 +106,8 @@ namespace Obj_Produccion
             }
         }
         /// <summary>
-        /// The empty check comes before the DBNull check, and DBNull's text is empty. Assigning
-        /// DBNull.Value therefore throws "no puede estar vacía" instead of storing DBNull.
+        /// Null and DBNull store DBNull, and so does "null"; empty text throws "no puede estar
+        /// vacía".
         /// </summary>
         public object FechaReferencia
         {
@@ -118,7 +118,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value == null)
+                if (value == null || value == DBNull.Value)
                     _FechaReferencia = DBNull.Value;
                 else
                 {
@@ -131,10 +131,9 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            // DateTime.Parse follows the current culture, so the accepted formats
-                            // depend on regional settings and not only on the dd-mm-aaaa format
-                            // named in the message.
-                            _FechaReferencia = DateTime.Parse(value.ToString());
+                            // The dd-mm-aaaa format named in the message is read day first on any
+                            // machine; other forms follow the regional settings.
+                            _FechaReferencia = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {

@@ -142,10 +142,10 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    // Every non-digit becomes the separator. For example, with "," as separator,
+                    // A dot or comma becomes the separator. For example, with "," as separator,
                     // "1.000" becomes "1,000", which is split into "1" and "000": 1 integer digit
                     // and 3 decimals, which is more than the 0 allowed here.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -203,7 +203,7 @@ namespace Obj_Produccion
                         // "42".
                         NUMERO_GUIA = numeroGuia.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El número de la guía de despacho debe ser numérico");
                     }
@@ -218,7 +218,7 @@ namespace Obj_Produccion
         {
             get
             {
-                if (dc == null)
+                if (dc == null || _TipoDT == null)
                     return DBNull.Value;
                 else
                     return _TipoDT;
@@ -226,8 +226,8 @@ namespace Obj_Produccion
             set
             {
                 // Each assignment builds a new Obj_DatosComunes, which checks and normalises the
-                // type using this object's permiteValoresVacios. The getter returns DBNull while
-                // dc is still null.
+                // type using this object's permiteValoresVacios. The getter returns DBNull until
+                // a type is assigned.
                 dc = new Obj_DatosComunes(permiteValoresVacios);
                 dc.TipoDT = value;
                 _TipoDT = dc.TipoDT;
@@ -404,9 +404,9 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        // DateTime.Parse follows the current culture, so the dd-mm-aaaa format in
-                        // the message is what that culture accepts, not a fixed pattern.
-                        FECHA = DateTime.Parse(value.ToString());
+                        // The dd-mm-aaaa format in the message is read day first in any culture;
+                        // other forms follow the current culture.
+                        FECHA = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -490,14 +490,14 @@ namespace Obj_Produccion
                     _FechaSalida = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _FechaSalida = DBNull.Value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
                     _FechaSalida = DBNull.Value;
                 else
                 {
                     if (value.ToString() == string.Empty) throw new Exception("La fecha de salida del transporte no puede estar vacía.");
                     try
                     {
-                        _FechaSalida = DateTime.Parse(value.ToString());
+                        _FechaSalida = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -525,14 +525,14 @@ namespace Obj_Produccion
                     _FechaLlegada = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _FechaLlegada = DBNull.Value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1)
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1)
                     _FechaLlegada = DBNull.Value;
                 else
                 {
                     if (!permiteValoresVacios && value.ToString() == string.Empty) throw new Exception("La fecha de llegada del transporte no puede estar vacía.");
                     try
                     {
-                        _FechaLlegada = DateTime.Parse(value.ToString());
+                        _FechaLlegada = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -568,7 +568,7 @@ namespace Obj_Produccion
                     // The amount is kept as text, not as a number, the same as Iva and Total.
                     NETO = neto.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El neto debe ser numérico");
                 }
@@ -598,7 +598,7 @@ namespace Obj_Produccion
                         throw new S_Excepcion("E", "El IVA no puede ser menor que cero");
                     IVA = iva.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El IVA debe ser numérico");
                 }
@@ -628,7 +628,7 @@ namespace Obj_Produccion
                         throw new S_Excepcion("E", "El total no puede ser menor que cero");
                     TOTAL = total.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El total debe ser numérico");
                 }
@@ -661,7 +661,7 @@ namespace Obj_Produccion
                             throw new S_Excepcion("E", "Otros impuestos no debe ser menor que cero");
                         OTROS_IMPUESTOS = otrosimp.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros impuestos debe ser numérico");
                     }
@@ -691,7 +691,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        FECHA_IMPRESION = DateTime.Parse(value.ToString());
+                        FECHA_IMPRESION = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -787,7 +787,7 @@ namespace Obj_Produccion
                     _Chofer = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _Chofer = DBNull.Value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
                     _Chofer = DBNull.Value;
                 else
                 {
@@ -817,7 +817,7 @@ namespace Obj_Produccion
                     _RutChofer = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _RutChofer = DBNull.Value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
                     _RutChofer = DBNull.Value;
                 else
                 {
@@ -851,7 +851,7 @@ namespace Obj_Produccion
                     _Patente = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _Patente = value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
                     _Patente = DBNull.Value;
                 else
                 {
@@ -883,7 +883,7 @@ namespace Obj_Produccion
                     _PatenteCarro = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _PatenteCarro = value;
-                else if (Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
                     _PatenteCarro = DBNull.Value;
                 else
                 {
@@ -948,7 +948,7 @@ namespace Obj_Produccion
                     }
                     // Negative temperatures are accepted here. For example, "-3.25" has 1 integer
                     // digit and 2 decimals and is stored as -3.25.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -1037,7 +1037,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -1124,13 +1124,13 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
 
                     // A seller invoice number allows 18 integer digits and no decimals. Because
-                    // any non-digit becomes a separator, "12.345" has 3 decimals and is rejected.
+                    // a dot or comma becomes a separator, "12.345" has 3 decimals and is rejected.
                     if (maxEnterosActual > maxEnteros) throw new Exception(excepcionMaxEnteros);
                     if (maxDecimalesActual > maxDecimales) throw new Exception(excepcionMaxDecimales);
                     try
@@ -1154,14 +1154,13 @@ namespace Obj_Produccion
         {
             get
             {
-                if (_DTE == null) return DBNull.Value;
+                if (_DTE == null || _DTE == DBNull.Value) return DBNull.Value;
                 else
                 {
                     // A missing declaration is prepended and written back into the field, so the
-                    // first read also changes what DTE_SinDeclaracion returns later. A declaration
-                    // counts as present only when it is this exact text, with double quotes and
-                    // ISO-8859-1.
-                    if (!_DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                    // first read also changes what DTE_SinDeclaracion returns later. A document that
+                    // already has a declaration of its own keeps it.
+                    if (!_DTE.ToString().StartsWith("<?xml"))
                         _DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _DTE.ToString();
                     return _DTE;
                 }
@@ -1341,7 +1340,7 @@ namespace Obj_Produccion
                     try
                     {
                         // An empty value clears the date, unlike Fecha, which requires one.
-                        _FechaOC = DateTime.Parse(value.ToString());
+                        _FechaOC = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -1400,7 +1399,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        _FechaNotaPedido = DateTime.Parse(value.ToString());
+                        _FechaNotaPedido = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -1461,9 +1460,9 @@ namespace Obj_Produccion
 
                 // Before the split, "." is replaced by the culture separator. With "," as
                 // separator, "3.5" becomes "3,5": 1 integer digit and 1 decimal, stored as 3.5.
-                // Other non-digits are left as they are, unlike the temperature setters.
-                value = value.ToString().Replace(".", separador);
-                string[] temp = value.ToString().Split(separador.ToCharArray());
+                // A comma is left as it is, unlike the temperature setters.
+                value = value?.ToString().Replace(".", separador);
+                string[] temp = Convert.ToString(value).Split(separador.ToCharArray());
                 int maxEnterosActual = 0;
                 int maxDecimalesActual = 0;
                 if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
@@ -1700,7 +1699,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -1924,7 +1923,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -1981,7 +1980,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         negativo = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) maxEnterosActual = temp[0].Length;
                     if (temp.GetLength(0) > 1) maxDecimalesActual = temp[1].Length;
@@ -2023,8 +2022,8 @@ namespace Obj_Produccion
             }
             set
             {
-                // An empty value or "null" clears the return date. Any other text must parse with
-                // the current culture.
+                // An empty value or "null" clears the return date. Any other text must parse as
+                // dd-mm-aaaa or with the current culture.
                 if (value.Equals(""))
                     FECHA_DEVOLUCION = DBNull.Value;
                 else if (value.Equals("null"))
@@ -2033,7 +2032,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        FECHA_DEVOLUCION = DateTime.Parse(value.ToString());
+                        FECHA_DEVOLUCION = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {

@@ -79,12 +79,12 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         signo = "-";
                     }
-                    // Every non-digit character becomes the culture's decimal separator, so "12.5"
+                    // A dot or comma becomes the culture's decimal separator, so "12.5"
                     // and "12,5" both split into an integer part and a fraction part. For example,
                     // "123.45" under a "," culture becomes "123,45", which gives 3 integer digits
                     // and 2 decimal digits.
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
-                    // Splitting only on the current separator means "1a2b3" turns into three
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
+                    // Splitting only on the current separator means "1.2.3" turns into three
                     // parts. Just the first two are counted against the limits.
                     string[] numeros = value.ToString().Split(separador.ToCharArray());
                     if (numeros.GetLength(0) > 0) cantidadEntera = numeros[0].Length;

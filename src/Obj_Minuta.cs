@@ -52,7 +52,7 @@ namespace Obj_Produccion
                             if (s < 0) throw new S_Excepcion("E", "El código de la minuta no puede ser menor que cero");
                             COD_MINUTA = s.ToString();
                         }
-                        catch
+                        catch (Exception ex) when (!(ex is S_Excepcion))
                         {
                             throw new S_Excepcion("E", "El código de la minuta debe ser numérico");
                         }
@@ -72,8 +72,7 @@ namespace Obj_Produccion
             {
                 if (value.Equals(""))
                     throw new S_Excepcion("E", "El mes de la minuta no puede estar vacío");
-                // The range is checked only on length and sign. Any one- or two-digit value from 0
-                // to 99 passes.
+                // The month must be a number from 0 to 12.
                 if (value.ToString().Length > 2) throw new S_Excepcion("E", "El mes de la minuta no puede tener más de 2 dígitos.");
                 try
                 {
@@ -81,9 +80,10 @@ namespace Obj_Produccion
                     // text.
                     Int16 s = Int16.Parse(value.ToString());
                     if (s < 0) throw new S_Excepcion("E", "El mes de la minuta no puede ser menor que cero");
+                    if (s > 12) throw new S_Excepcion("E", "El mes de la minuta no puede ser mayor que 12");
                     MES = s.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El mes de la minuta debe ser numérico");
                 }
@@ -110,7 +110,7 @@ namespace Obj_Produccion
                     if (s < 0) throw new S_Excepcion("E", "El año de la minuta no puede ser menor que cero");
                     ANIO = s.ToString();
                 }
-                catch
+                catch (Exception ex) when (!(ex is S_Excepcion))
                 {
                     throw new S_Excepcion("E", "El año de la minuta debe ser numérico.");
                 }
@@ -131,9 +131,8 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        // DateTime.Parse follows the current culture. A text such as "03-04-2024"
-                        // is read day-first or month-first depending on the machine.
-                        FECHA_CONSUMO = DateTime.Parse(value.ToString());
+                        // A text such as "03-04-2024" is read day first on any machine.
+                        FECHA_CONSUMO = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -246,7 +245,7 @@ namespace Obj_Produccion
                         if (s < 0) throw new S_Excepcion("E", "La Alternativa no puede ser menor que cero");
                         ALTERNATIVA = s.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "La Alternativa debe ser numérica o menor a 32000");
                     }

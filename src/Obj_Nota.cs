@@ -32,8 +32,8 @@ namespace Obj_Produccion
                 else
                 {
                     // The length is checked on the raw text before parsing, so at most 10
-                    // characters are allowed, including any sign or spaces. Any failure inside the
-                    // try, including the negative check, comes out as the "numérico" message.
+                    // characters are allowed, including any sign or spaces. Any parse failure inside
+                    // the try comes out as the "numérico" message; the negative check keeps its own.
                     if (value.ToString().Length > 10)
                         throw new S_Excepcion("E", "El código de la nota no puede tener más de 10 dígitos");
                     try
@@ -45,7 +45,7 @@ namespace Obj_Produccion
                         // not as a number.
                         COD_NOTA = x.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "El código de la nota debe ser numérico");
                     }
@@ -98,14 +98,14 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        // A value is limited to the int range. Exceptions from parsing or from the
-                        // sign check both end in the catch below.
+                        // A value is limited to the int range. Exceptions from parsing end in the
+                        // catch below; the sign check's own exception passes it.
                         int r = int.Parse(value.ToString());
                         if (r < 0)
                             throw new S_Excepcion("E", "Otros Impuestos no debe ser menor que cero");
                         OTROS_IMPUESTOS = r.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos debe ser numérico");
                     }
@@ -135,13 +135,13 @@ namespace Obj_Produccion
                     try
                     {
                         // Same rules as OtrosImpuestos: empty gives integer 0, a valid value is
-                        // stored as its text form, and every failure gives the "numérico" message.
+                        // stored as its text form, and every parse failure gives the "numérico" message.
                         int r = int.Parse(value.ToString());
                         if (r < 0)
                             throw new S_Excepcion("E", "Otros Impuestos Recuperables no debe ser menor que cero");
                         OTROS_IMPUESTOS_RECUPERABLES = r.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is S_Excepcion))
                     {
                         throw new S_Excepcion("E", "Otros Impuestos Recuperables debe ser numérico");
                     }
@@ -326,7 +326,7 @@ namespace Obj_Produccion
                 // in a long. The raw length includes any sign or spaces.
                 int longitud = 18;
                 if (value == null) { _TotalExento = System.DBNull.Value; }
-                else if (value.ToString().Equals("null")) { _TotalExento = System.DBNull.Value; }
+                else if (value.ToString().Equals("null") || value == System.DBNull.Value) { _TotalExento = System.DBNull.Value; }
                 else
                 {
                     if (value.ToString().Equals(""))
@@ -335,14 +335,14 @@ namespace Obj_Produccion
                         throw new Exception("El total exento de la nota no puede tener más de " + longitud.ToString() + " dígitos.");
                     try
                     {
-                        // Every failure in this block, including the negative-value check, is
-                        // reported with the "numérico y entero" message.
+                        // Every parse failure in this block is reported with the "numérico y entero"
+                        // message; the negative-value check keeps its own.
                         long exento = long.Parse(value.ToString());
                         if (exento < 0)
                             throw new Exception("El total exento de la nota no debe ser menor que cero.");
                         _TotalExento = exento;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
                         throw new Exception("El total exento de la nota debe ser numérico y entero.");
                     }
@@ -603,7 +603,7 @@ namespace Obj_Produccion
 
         private void AsignaFecha(object Fecha)
         {
-            if (Fecha == null) { _Fecha = DBNull.Value; }
+            if (Fecha == null || Fecha == DBNull.Value) { _Fecha = DBNull.Value; }
             else
             {
                 // The empty check runs before the "null" check, so an empty string throws while
@@ -616,9 +616,9 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        // Parsing follows the current culture, so the dd-mm-aaaa form named in the
-                        // message is accepted only where that culture reads it.
-                        _Fecha = DateTime.Parse(Fecha.ToString());
+                        // The dd-mm-aaaa form named in the message is read day first in any
+                        // culture.
+                        _Fecha = Util.Utilidades.LeerFecha(Fecha);
                     }
                     catch
                     {
@@ -700,7 +700,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value.Equals(""))
+                if (value.ToString().Trim().Equals(""))
                     throw new S_Excepcion("E", "Debe indicar si la nota es de débito o crédito.");
                 else
                     DEBITO_CREDITO = value.ToString().Trim().Substring(0, 1);
@@ -845,14 +845,14 @@ namespace Obj_Produccion
         {
             get
             {
-                if (_DTE == null)
+                if (_DTE == null || _DTE == DBNull.Value)
                     return DBNull.Value;
                 else
                 {
                     // The getter prepends the ISO-8859-1 XML declaration when the stored text
-                    // lacks it and writes the result back to the field. Every later read therefore
-                    // returns the declared form.
-                    if (!_DTE.ToString().Contains("<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>"))
+                    // lacks a declaration and writes the result back to the field. Every later
+                    // read therefore returns the declared form.
+                    if (!_DTE.ToString().StartsWith("<?xml"))
                         _DTE = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>" + _DTE.ToString();
                     return _DTE;
                 }
@@ -998,7 +998,7 @@ namespace Obj_Produccion
                         try
                         {
                             // Parsed in the current culture, as with Fecha.
-                            _FechaImpresion = DateTime.Parse(value.ToString());
+                            _FechaImpresion = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {

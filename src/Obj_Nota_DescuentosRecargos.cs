@@ -336,11 +336,11 @@ namespace Obj_Produccion
                         neg = "-";
                     }
 
-                    // Every non-digit, including "," or ".", is turned into the culture separator.
+                    // A "," or "." is turned into the culture separator.
                     // Example with "," as separator: "1.234,56" becomes "1,234,56", which splits
                     // into ["1","234","56"]; only the first two parts are counted, and the parse
                     // then reads the extra separator as a group separator or fails.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
 
                     // Example: "1234,5" gives 4 integer digits and 1 decimal digit; the limits are
@@ -398,7 +398,7 @@ namespace Obj_Produccion
                         neg = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] temp = value.ToString().Split(separador.ToCharArray());
 
                     if (temp.GetLength(0) > 0) cant_int_digits = temp[0].Length;

@@ -63,7 +63,7 @@ namespace Obj_Produccion
             set
             {
 
-                // Shared pattern of the numeric setters: strip the sign, turn every non-digit into
+                // Shared pattern of the numeric setters: strip the sign, turn every dot or comma into
                 // the decimal separator, count digits on each side, then parse. With "," as
                 // separator, "1234.5" becomes "1234,5", giving 4 integer digits and 1 decimal.
                 int enteros = 0, decimales = 0;
@@ -90,10 +90,10 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    // Any non-digit, including a thousands separator, becomes a decimal separator.
+                    // A dot or comma, including a thousands separator, becomes a decimal separator.
                     // "1.234,5" turns into three parts; only the first two are counted, and the
                     // final parse decides whether the text is accepted.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {
@@ -166,7 +166,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {
@@ -411,7 +411,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {
@@ -498,7 +498,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {
@@ -558,7 +558,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {

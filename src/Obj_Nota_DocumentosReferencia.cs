@@ -49,7 +49,7 @@ namespace Obj_Produccion
                 {
                     _CodigoReferenciaSII = DBNull.Value;
                 }
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                 {
                     _CodigoReferenciaSII = DBNull.Value;
                 }
@@ -98,7 +98,7 @@ namespace Obj_Produccion
                         if (referenciaSII < 0) throw new System.Exception("El código de referencia del SII no debe ser menor que cero.");
                         _CodigoReferenciaSII = referenciaSII;
                     }
-                    catch
+                    catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
                         throw new System.Exception("El código de referencia del SII debe ser numérico, entero y menor a 32000");
                     }
@@ -177,7 +177,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value == null) _FechaReferencia = DBNull.Value;
+                if (value == null || value == DBNull.Value) _FechaReferencia = DBNull.Value;
                 else
                 {
                     // The empty check comes before the "null" check, so an empty date throws while
@@ -188,9 +188,8 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            // Parsing uses the current culture, so the accepted day and month
-                            // order depends on the machine, whatever the message says.
-                            _FechaReferencia = Convert.ToDateTime(value.ToString());
+                            // Text typed dd-mm-aaaa is read day first, whatever the machine.
+                            _FechaReferencia = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {

@@ -121,7 +121,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] aux = value.ToString().Split(separador.ToCharArray());
                     if (aux.GetLength(0) > 0)
                     {

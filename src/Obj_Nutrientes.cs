@@ -173,7 +173,7 @@ namespace Obj_Produccion
 
                     // Note that a number written with thousands separators is broken up into more
                     // parts than the digit counts check.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);//reemplazo el delimitador de decimales correspondiente
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);//reemplazo el delimitador de decimales correspondiente
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) cant_int_digits = temp[0].Length;
                     if (temp.GetLength(0) > 1) cant_dec_digits = temp[1].Length;

@@ -44,9 +44,9 @@ namespace Obj_Produccion
                         neg = "-";
                     }
 
-                    // Any non-digit becomes a separator, and max_dec_digits is 0, so "12.5" is
+                    // A dot or comma becomes a separator, and max_dec_digits is 0, so "12.5" is
                     // rejected as having too many decimals rather than being rounded.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);//reemplazo el delimitador de decimales correspondiente
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);//reemplazo el delimitador de decimales correspondiente
                     string[] temp = value.ToString().Split(separador.ToCharArray());
                     if (temp.GetLength(0) > 0) cant_int_digits = temp[0].Length;
                     if (temp.GetLength(0) > 1) cant_dec_digits = temp[1].Length;

@@ -365,8 +365,8 @@ namespace Obj_Produccion
                     signo = "-";
                 }
 
-                //Reemplazamos todos los caracteres que no sean dígitos por la separación de decimales
-                value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", this.separador);
+                //Reemplazamos el punto o la coma por la separación de decimales
+                value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", this.separador);
 
                 //Expresión con el número y los digitos correspondientes
                 string[] strDatosDecimal = (value.ToString()).Split(this.separador.ToCharArray());
@@ -689,8 +689,8 @@ namespace Obj_Produccion
         }
 
         /// <summary>
-        /// DateTime.Parse uses the current culture, so the dd-mm-aaaa in the message holds only
-        /// where that culture reads day first. Any parse failure is reported with that message.
+        /// The dd-mm-aaaa in the message is read day first in any culture. Any parse failure is
+        /// reported with that message.
         /// </summary>
         public object FechaSalida
         {
@@ -721,7 +721,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        this._FechaSalida = DateTime.Parse(value.ToString());
+                        this._FechaSalida = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -762,7 +762,7 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        this._FechaLlegada = DateTime.Parse(value.ToString());
+                        this._FechaLlegada = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {

@@ -29,7 +29,7 @@ namespace Obj_Produccion
       object _OrdenCompra;
       /// <summary>
       /// Read from the current culture when the instance is created. The numeric setters turn every
-      /// non-digit into this separator, so parsing follows the thread culture in effect at that
+      /// dot or comma into this separator, so parsing follows the thread culture in effect at that
       /// moment.
       /// </summary>
       string separador = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
@@ -125,10 +125,10 @@ namespace Obj_Produccion
                   signo = "-";
                }
 
-               // Every non-digit, whether '.', ',' or a space, becomes the culture separator, so
+               // A '.' or ',' becomes the culture separator, so
                // "1.5" and "1,5" are read the same way. With two or more separators, Decimal.Parse
                // raises a FormatException, which is reported as non-numeric.
-               value = Regex.Replace(value.ToString(), @"\D", separador);
+               value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                // Only the first two pieces are measured. The integer count is the digits before
                // the first separator and the decimal count is the digits after it.
@@ -175,8 +175,8 @@ namespace Obj_Produccion
       }
 
       /// <summary>
-      /// Both DBNull and a parsed DateTime can be stored. Parsing uses the current culture, so the
-      /// accepted forms are wider than the dd-mm-aaaa wording of the error message.
+      /// Both DBNull and a parsed DateTime can be stored. Text typed dd-mm-aaaa is read day first;
+      /// other forms the current culture reads are accepted too.
       /// </summary>
       public object FechaConsumo
       {
@@ -194,7 +194,7 @@ namespace Obj_Produccion
                try
                {
                   // Any parse failure, not only a format error, is reported with the same message.
-                  _FechaConsumo = DateTime.Parse(value.ToString());
+                  _FechaConsumo = Util.Utilidades.LeerFecha(value);
                }
                catch
                {
@@ -227,7 +227,7 @@ namespace Obj_Produccion
 
                try
                {
-                  _FechaDespacho = DateTime.Parse(value.ToString());
+                  _FechaDespacho = Util.Utilidades.LeerFecha(value);
                }
                catch
                {
@@ -260,7 +260,7 @@ namespace Obj_Produccion
 
                try
                {
-                  _FechaEstimadaProduccion = DateTime.Parse(value.ToString());
+                  _FechaEstimadaProduccion = Util.Utilidades.LeerFecha(value);
                }
                catch
                {
@@ -345,7 +345,7 @@ namespace Obj_Produccion
                   signo = "-";
                }
 
-               value = Regex.Replace(value.ToString(), @"\D", separador);
+               value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                string[] resultado = value.ToString().Split(separador.ToCharArray());
 

@@ -88,10 +88,10 @@ namespace Obj_Produccion
                   signo = "-";
                }
 
-               // The sign is stripped first and every non-digit then becomes the culture
+               // The sign is stripped first and every dot or comma then becomes the culture
                // separator. This matches the parsing in Obj_Pedido, so "1,5" and "1.5" are treated
                // alike.
-               value = Regex.Replace(value.ToString(), @"\D", separador);
+               value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                string[] resultado = value.ToString().Split(separador.ToCharArray());
 
@@ -207,7 +207,7 @@ namespace Obj_Produccion
                   signo = "-";
                }
 
-               value = Regex.Replace(value.ToString(), @"\D", separador);
+               value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                string[] resultado = value.ToString().Split(separador.ToCharArray());
 

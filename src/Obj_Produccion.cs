@@ -102,13 +102,13 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         strSigno = "-";
                     }
-                    // Every non-digit character, including the minus already stripped and any
-                    // thousands or currency symbols, becomes the culture's decimal separator. So
+                    // Every dot or comma, a thousands separator included, becomes the culture's
+                    // decimal separator. So
                     // "1.234,5" under a comma culture becomes "1,234,5", and the part after the
                     // second separator is never counted.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     // Only the first two pieces are measured: the integer digits and the decimal
-                    // digits. Extra pieces from several non-digit characters are left to
+                    // digits. Extra pieces from several dots or commas are left to
                     // decimal.Parse to accept or reject.
                     string[] strValores = value.ToString().Split(separador.ToCharArray());
                     if (strValores.GetLength(0) > 0) intNumEnteros = strValores[0].Length;
@@ -169,7 +169,7 @@ namespace Obj_Produccion
                     // Same rewrite as in CantidadKilos. Because intModriaDecimales is 0 here, any
                     // separator followed by at least one digit is rejected. For example, "12.5"
                     // fails as having more than 0 decimals, while "12." passes and parses as 12.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] strValores = value.ToString().Split(separador.ToCharArray());
                     if (strValores.GetLength(0) > 0) intNumEnteros = strValores[0].Length;
                     if (strValores.GetLength(0) > 1) intNumDecimales = strValores[1].Length;
@@ -208,10 +208,9 @@ namespace Obj_Produccion
                     if (value.ToString() == String.Empty) throw new Exception("La fecha de producción no puede estar vacía.");
                     try
                     {
-                        // DateTime.Parse follows the current culture, so the dd-mm-aaaa format
-                        // given in the error message is only what is expected, not enforced. Any
-                        // format the culture accepts is stored.
-                        _FechaProduccion = DateTime.Parse(value.ToString());
+                        // The dd-mm-aaaa format given in the error message is read day first on
+                        // any machine. Any other format the culture accepts is stored.
+                        _FechaProduccion = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -254,7 +253,7 @@ namespace Obj_Produccion
                         value = value.ToString().Replace("-", "");
                         strSigno = "-";
                     }
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
                     string[] strValores = value.ToString().Split(separador.ToCharArray());
                     if (strValores.GetLength(0) > 0) intNumEnteros = strValores[0].Length;
                     if (strValores.GetLength(0) > 1) intNumDecimales = strValores[1].Length;

@@ -36,7 +36,7 @@ namespace Obj_Produccion
         
         /// <summary>
         /// The decimal separator of the current culture, captured once when the object is built.
-        /// The weight setters rewrite every non-digit character into this separator and then call
+        /// The weight setters rewrite every dot or comma into this separator and then call
         /// decimal.Parse with the same culture, so both steps agree as long as the culture does not
         /// change after construction.
         /// </summary>
@@ -147,10 +147,12 @@ namespace Obj_Produccion
                     _Semana = System.DBNull.Value;
                 else if (value.ToString().Equals("null") | value == System.DBNull.Value)
                     _Semana = System.DBNull.Value;
+                else if (permiteValoresVacios & value.ToString() == string.Empty)
+                    _Semana = System.DBNull.Value;
                 else
                 {
-                    // Here the empty check runs only when empty values are not allowed. An empty
-                    // string is never turned into DBNull in this setter.
+                    // Here the empty check runs only when empty values are not allowed; when they
+                    // are, an empty string was turned into DBNull above.
                     if (!permiteValoresVacios & value.ToString() == string.Empty)
                         throw new Exception("La semana de produccion no puede estar vacía.");
 
@@ -186,6 +188,8 @@ namespace Obj_Produccion
                     _Año = System.DBNull.Value;
                 else if (value.ToString().Equals("null") | value == System.DBNull.Value)
                     _Año = System.DBNull.Value;
+                else if (permiteValoresVacios & value.ToString() == string.Empty)
+                    _Año = System.DBNull.Value;
                 else
                 {
                     if (!permiteValoresVacios & value.ToString() == string.Empty)
@@ -216,10 +220,10 @@ namespace Obj_Produccion
             }
             set
             {
-                // In the date setters the empty-string test comes before the "null"/DBNull test.
-                // Because the operators do not short-circuit, value.ToString() is evaluated in
-                // each condition.
-                if (value == null)
+                // In the date setters null and DBNull are taken first; the empty-string test comes
+                // before the "null" test. Because the operators do not short-circuit,
+                // value.ToString() is evaluated in each condition.
+                if (value == null | value == System.DBNull.Value)
                     _FechaProduccion = System.DBNull.Value;
                 else if (permiteValoresVacios & value.ToString() == string.Empty)
                     _FechaProduccion = System.DBNull.Value;
@@ -234,10 +238,10 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            // DateTime.Parse follows the current culture. The dd-mm-aaaa format
-                            // named in the error message is not enforced by this call; any date
-                            // the culture can read is accepted, and the time part is kept.
-                            _FechaProduccion = System.DateTime.Parse(value.ToString());
+                            // The dd-mm-aaaa format named in the error message is read day first
+                            // on any machine; any other date the culture can read is accepted,
+                            // and the time part is kept.
+                            _FechaProduccion = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {
@@ -260,7 +264,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value == null)
+                if (value == null | value == System.DBNull.Value)
                     _FechaEntrega = System.DBNull.Value;
                 else if (permiteValoresVacios & value.ToString() == string.Empty)
                     _FechaEntrega = System.DBNull.Value;
@@ -274,7 +278,7 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            _FechaEntrega = System.DateTime.Parse(value.ToString());
+                            _FechaEntrega = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {
@@ -330,7 +334,7 @@ namespace Obj_Produccion
             }
             set
             {
-                if (value == null)
+                if (value == null | value == System.DBNull.Value)
                     _FechaLimite = System.DBNull.Value;
                 else if (permiteValoresVacios & value.ToString() == string.Empty)
                     _FechaLimite = System.DBNull.Value;
@@ -345,7 +349,7 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            _FechaLimite = System.DateTime.Parse(value.ToString());
+                            _FechaLimite = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {
@@ -439,10 +443,10 @@ namespace Obj_Produccion
                     }
                     
 
-                    // Every non-digit character becomes the culture separator. For example, with
-                    // "," as the separator, "12.5" becomes "12,5", and a stray "kg" suffix becomes
-                    // two separators.
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    // A dot or comma becomes the culture separator. For example, with "," as
+                    // the separator, "12.5" becomes "12,5", and a stray "kg" suffix is left for
+                    // decimal.Parse to reject.
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     // Only the first two segments are measured. For "12,5" the integer length is 2
                     // and the decimal length is 1. A third segment, as in "1,2,3", is left to
@@ -526,7 +530,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
 
@@ -659,7 +663,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] arr = value.ToString().Split(separador.ToCharArray());
 

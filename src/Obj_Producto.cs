@@ -197,12 +197,12 @@ namespace Obj_Produccion
                 // Any dot is turned into the culture separator before the digits are counted. For
                 // example, in a culture that uses a comma, "1234.56" becomes "1234,56", which
                 // gives 4 integer digits and 2 decimals.
-                value = value.ToString().Replace(".", separador);
+                value = value?.ToString().Replace(".", separador);
 
                 // Split uses every character of the separator. The first piece is counted as the
                 // integer part and the second as the decimal part, and any further pieces are
                 // ignored.
-                string[] cadena = value.ToString().Split(separador.ToCharArray());
+                string[] cadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 // cantidad de caracteres de la parte entera
                 if (cadena.GetLength(0) > 0)
@@ -645,15 +645,15 @@ namespace Obj_Produccion
             }
             set
             {
-                // DateTime.Parse uses the current culture, so the day and month order depends on
-                // the machine settings and not only on the format named in the message.
-                if (value == null | value.ToString().Equals(""))
+                // Text typed dd-mm-aaaa, the format named in the message, is read day first on
+                // any machine.
+                if (value == null || value.ToString().Equals(""))
                     FECHA_COSTO = System.DBNull.Value;
                 else
                 {
                     try
                     {
-                        FECHA_COSTO = DateTime.Parse(value.ToString().ToString());
+                        FECHA_COSTO = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -793,7 +793,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -872,7 +872,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -947,7 +947,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -1375,7 +1375,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -1486,7 +1486,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -1561,7 +1561,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -1615,8 +1615,8 @@ namespace Obj_Produccion
                     COD_INSUMO = DBNull.Value;
                 else
                 {
-                    // The catch-all also captures the below-zero exception, so a negative code is
-                    // reported as non-numeric.
+                    // The below-zero exception passes the catch, so a negative code gets its own
+                    // message.
                     try
                     {
                         int valor = Int32.Parse(value.ToString());
@@ -1627,7 +1627,7 @@ namespace Obj_Produccion
                         // dropped. For example, "007" is stored as "7".
                         COD_INSUMO = valor.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
                         throw new Util.S_Excepcion("E", "El código del insumo debe ser numérico");
                     }
@@ -1666,7 +1666,7 @@ namespace Obj_Produccion
 
                         COD_TIPO = valor.ToString();
                     }
-                    catch
+                    catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
                         throw new Util.S_Excepcion("E", "El código del tipo de producto o clasificación debe ser numérico");
                     }
@@ -1847,7 +1847,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -2208,7 +2208,7 @@ namespace Obj_Produccion
                     {
                         try
                         {
-                            FECHA_DESDE = DateTime.Parse(value.ToString().ToString());
+                            FECHA_DESDE = Util.Utilidades.LeerFecha(value);
                         }
                         catch
                         {
@@ -2231,13 +2231,13 @@ namespace Obj_Produccion
             set
             {
                 // Null or empty clears the end date, leaving the price open-ended.
-                if (value == null | value.Equals(""))
+                if (value == null || value.Equals(""))
                     FECHA_HASTA = System.DBNull.Value;
                 else
                 {
                     try
                     {
-                        FECHA_HASTA = DateTime.Parse(value.ToString());
+                        FECHA_HASTA = Util.Utilidades.LeerFecha(value);
                     }
                     catch
                     {
@@ -2366,7 +2366,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -2440,7 +2440,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -3281,7 +3281,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 
@@ -3296,8 +3296,8 @@ namespace Obj_Produccion
                     if (cantidadEntero > cantidadEnterosMaximo)
                         throw new Exception(MensajeError2);
 
-                    // With zero decimals allowed, any digit after a non-digit character is
-                    // rejected. For example, "12.5" and "12a5" both fail.
+                    // With zero decimals allowed, any digit after a dot or comma is
+                    // rejected. For example, "12.5" fails.
                     if (cantidadDecimal > cantidadDecimalesMaximo)
                         throw new Exception(MensajeError3);
 
@@ -3358,7 +3358,7 @@ namespace Obj_Produccion
                     }
 
                     // le hago toda la validacion sin el posible signo
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] cadena = value.ToString().Split(separador.ToCharArray());
 

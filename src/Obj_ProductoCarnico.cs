@@ -77,10 +77,10 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    // Every non-digit, whether a dot, comma, space or letter, becomes the
-                    // culture's decimal separator. With a comma separator, "12.5" and "12,5" both
-                    // become "12,5", and "1a2" becomes "1,2".
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    // A dot or comma becomes the culture's decimal separator. With a comma
+                    // separator, "12.5" and "12,5" both become "12,5"; a letter, as in "1a2", is
+                    // left for Parse to reject.
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     // The digit count before the first separator is checked against maximoEnteros,
                     // and the count after it against maximoDecimales. Any further pieces are left
@@ -254,9 +254,8 @@ namespace Obj_Produccion
                 else if (value.ToString().Equals("null") | value == DBNull.Value) _TipoCorte = DBNull.Value;
                 else
                 {
-                    // Only empty input throws. Whitespace-only input passes this check and is
-                    // stored as an empty string after Trim.
-                    if (!permiteValoresVacios & value.ToString() == string.Empty) throw new Exception("El tipo de corte no puede estar vacío.");
+                    // Empty or whitespace-only input throws.
+                    if (!permiteValoresVacios & value.ToString().Trim() == string.Empty) throw new Exception("El tipo de corte no puede estar vacío.");
                     if (value.ToString().Length > maximoCaracteres) throw new Exception("El tipo de corte no puede tener más de " + maximoCaracteres.ToString() + " carácteres");
                     _TipoCorte = value.ToString().Trim();
                 }
@@ -321,15 +320,15 @@ namespace Obj_Produccion
             {
                 int maximoCaracteres = 50;
 
-                // The empty-value rules below compare the TipoProceso value already stored with
-                // the TipoPorcionado names, so the result depends on what was assigned before.
+                // The empty-value rules below depend on TipoPorcionado: empty is cleared for
+                // Unidades and rejected for Granel, so TipoPorcionado should be assigned first.
                 if (value == null) _TipoProceso = DBNull.Value;
                 else if (value.ToString().Equals("null") | value == DBNull.Value) _TipoProceso = DBNull.Value;
-                else if (Listados.TipoPorcionado.Unidades.ToString() == TipoProceso.ToString() & value.ToString() == string.Empty) _PesoUnidad = DBNull.Value;
+                else if (Listados.TipoPorcionado.Unidades.ToString() == TipoPorcionado.ToString() & value.ToString() == string.Empty) _TipoProceso = DBNull.Value;
                 else
                 {
                     // Empty input that does not match either rule is stored as an empty string.
-                    if (Listados.TipoPorcionado.Granel.ToString() == TipoProceso.ToString() & value.ToString() == string.Empty) throw new Exception("El tipo de proceso no puede estar vacío");
+                    if (Listados.TipoPorcionado.Granel.ToString() == TipoPorcionado.ToString() & value.ToString() == string.Empty) throw new Exception("El tipo de proceso no puede estar vacío");
                     if (value.ToString().Length > maximoCaracteres) throw new Exception("El tipo de proceso no puede tener más de " + maximoCaracteres.ToString() + " carácteres");
                     _TipoProceso = value.ToString().Trim();
                 }
@@ -447,7 +446,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] valueSplitted = value.ToString().Split(separador.ToCharArray());
 
@@ -506,7 +505,7 @@ namespace Obj_Produccion
                         signo = "-";
                     }
 
-                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"\D", separador);
+                    value = System.Text.RegularExpressions.Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] valueSplitted = value.ToString().Split(separador.ToCharArray());
 

@@ -61,10 +61,9 @@ namespace Obj_Produccion
             }
             set
             {
-                // There is no null check here, so a null value throws NullReferenceException. An
-                // empty name is rejected, while the literal "null" becomes DBNull.
-                if (value.Equals("")) throw new Util.S_Excepcion("E", "El nombre del punto de consumo no debe estar vacío");
-                else if (value.Equals("null")) NOMBRE = DBNull.Value;
+                // An empty name is rejected, while null and the literal "null" become DBNull.
+                if (value != null && value.Equals("")) throw new Util.S_Excepcion("E", "El nombre del punto de consumo no debe estar vacío");
+                else if (value == null || value.Equals("null")) NOMBRE = DBNull.Value;
                 else
                 {
                     // The length is checked before trimming, so padded input of 101 characters is
@@ -89,7 +88,7 @@ namespace Obj_Produccion
             set
             {
 				// 20150305 - Asignar nulo si es que viene un atributo vacio
-				if (value.Equals("")) DIRECCION = DBNull.Value;
+				if (value == null || value.Equals("")) DIRECCION = DBNull.Value;
                 else
                 {
                     if (value.ToString().Length > 100)
@@ -110,7 +109,7 @@ namespace Obj_Produccion
             set
             {
 				// 20150305 - Asignar nulo si es que viene un atributo vacio
-				if (value.Equals("")) COMUNA = DBNull.Value;
+				if (value == null || value.Equals("")) COMUNA = DBNull.Value;
                 else
                 {
                     if (value.ToString().Length > 50)
@@ -213,9 +212,7 @@ namespace Obj_Produccion
                 }
             set
             {
-                // DBNull.Value is not null, so it reaches bool.Parse, fails, and throws the format
-                // error.
-                if (value == null) VIGENTE = DBNull.Value;
+                if (value == null || value == DBNull.Value) VIGENTE = DBNull.Value;
                 else
                 {
                     try { VIGENTE = bool.Parse(value.ToString()); }

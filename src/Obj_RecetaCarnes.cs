@@ -216,8 +216,8 @@ namespace Obj_Produccion
                 return _Cantidad;
             }
 
-            // Allows 8 integer digits and 2 decimals. Every non-digit is turned into the separator
-            // first, so "1x5" is read as 1.5.
+            // Allows 8 integer digits and 2 decimals. A dot or comma is turned into the separator
+            // first, so "1.5" and "1,5" are read alike.
             set 
             {
                 Int32 intCantidadNumerosIzquierda = 0;
@@ -249,7 +249,7 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     String[] dato = value.ToString().Split(separador.ToCharArray());
 
@@ -415,9 +415,9 @@ namespace Obj_Produccion
                         signo = "-";
                         }
 
-                    // Any non-digit becomes the separator, so digit counting and Decimal.Parse
+                    // A dot or comma becomes the separator, so digit counting and Decimal.Parse
                     // both see one separator character.
-                    value = Regex.Replace(value.ToString(), "\\D", separador);
+                    value = Regex.Replace(value.ToString(), "[.,]", separador);
 
                     String[] dato = value.ToString().Split(separador.ToCharArray());
 

@@ -483,7 +483,7 @@ namespace Obj_Produccion
                         throw new Exception(mensajeFP);
 
                     string sign = string.Empty;
-                    // The minus sign is removed before the non-digit replacement so it is not
+                    // The minus sign is removed before the dot and comma replacement so it is not
                     // turned into a separator. It is added back for parsing, and a negative result
                     // is then rejected.
                     if (value.ToString().StartsWith("-"))
@@ -492,11 +492,10 @@ namespace Obj_Produccion
                         sign = "-";
                     }
 
-                    // Every non-digit becomes the culture separator, so with a comma culture,
-                    // "1.25" becomes "1,25" and parses as 1.25. Any letters also become
-                    // separators, which can fail the count checks before the format check is
-                    // reached.
-                    value = Regex.Replace(value.ToString(), @"\D", separador);
+                    // A dot or comma becomes the culture separator, so with a comma culture,
+                    // "1.25" becomes "1,25" and parses as 1.25. Letters are left as they
+                    // are, for the format check to reject.
+                    value = Regex.Replace(value.ToString(), @"[.,]", separador);
 
                     string[] arrDecimal = value.ToString().Split(separador.ToCharArray());
 

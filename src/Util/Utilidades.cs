@@ -38,5 +38,17 @@ namespace Util
                 throw new Exception("El monto \"" + monto + "\" no es un valor monetario válido.");
             return valor;
         }
+
+        /// <summary>
+        /// Reads a date typed dd-mm-aaaa as day, month and year whatever the culture; any other
+        /// text, such as a DateTime's own, is read in the current culture.
+        /// </summary>
+        public static DateTime LeerFecha(object fecha)
+        {
+            DateTime valor;
+            if (DateTime.TryParseExact(fecha.ToString().Trim(), "d-M-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out valor))
+                return valor;
+            return DateTime.Parse(fecha.ToString());
+        }
     }
 }

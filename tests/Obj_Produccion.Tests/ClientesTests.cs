@@ -107,6 +107,12 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El código del punto de consumo no puede estar vacío.", Error(() => punto.CodPunto = ""));
             Assert.Equal("El nombre del punto de consumo no debe estar vacío", Error(() => punto.NombrePunto = ""));
             Assert.Equal("El formato de El indicador de retiro es incorrecto.", Error(() => punto.Retiro = "si"));
+            punto.Vigente = DBNull.Value;
+            punto.Direccion = null;
+            punto.Comuna = null;
+            Assert.Equal(DBNull.Value, punto.Vigente);
+            Assert.Equal(DBNull.Value, punto.Direccion);
+            Assert.Equal(DBNull.Value, punto.Comuna);
 
             Obj_PuntoConsumo filtro = new Obj_PuntoConsumo(true);
             filtro.CodPunto = "";
@@ -134,6 +140,8 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El tipo de aplicación seleccionado no es válido.", Error(() => condicion.TipoAplicacion = "Por litro"));
             Assert.Equal("El tipo de aplicación no puede estar vacío.", Error(() => condicion.TipoAplicacion = ""));
             Assert.Equal("El valor no puede tener más de 2 decimales.", Error(() => condicion.Valor = "1.234,5"));
+            condicion.Valor = "+12";
+            Assert.Equal(12m, condicion.Valor);
         }
 
         [Fact]

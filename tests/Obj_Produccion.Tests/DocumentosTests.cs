@@ -87,6 +87,8 @@ namespace Obj_Produccion.Tests
             datos.Anio = "2026";
             Assert.Equal(3, datos.Mes);
             Assert.Equal(2026, datos.Anio);
+            datos.Mes = DBNull.Value;
+            Assert.Equal(DBNull.Value, datos.Mes);
 
             Assert.Equal("El valor de El tipo de documento proporcionado no es numérico", Error(() => datos.TipoDT = "Boleta"));
             Assert.Equal("El tipo de guía no puede estar vacío.", Error(() => datos.TipoGuia = ""));

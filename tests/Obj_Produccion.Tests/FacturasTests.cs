@@ -36,6 +36,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El tipo de documento no corresponde a ninguno de los códigos disponibles", Error(() => factura.TipoDT = "31"));
             Assert.Equal("El tipo de venta no corresponde a ninguno de los códigos disponibles", Error(() => factura.TipoVenta = "4"));
             Assert.Equal("El rut del cliente no puede tener más de 0 decimales", Error(() => factura.RutCliente = "12.345.678"));
+
+            Obj_Factura sinFormaPago = new Obj_Factura();
+            sinFormaPago.DiasCredito = "";
+            Assert.Equal(DBNull.Value, sinFormaPago.DiasCredito);
         }
 
         [Fact]
@@ -68,6 +72,10 @@ namespace Obj_Produccion.Tests
             factura.Chofer = "";
             Assert.Equal(DBNull.Value, factura.RutTransportista);
             Assert.Equal(DBNull.Value, factura.Chofer);
+
+            factura.TipoDespacho = "";
+            factura.Chofer = "Ana Soto";
+            Assert.Equal("Ana Soto", factura.Chofer);
         }
 
         [Fact]
@@ -103,6 +111,12 @@ namespace Obj_Produccion.Tests
             Assert.Equal(3990m, linea.PrecioUnitarioNeto);
             Assert.Equal("La cantidad no puede ser menor que cero.", Error(() => linea.Cantidad = "-1"));
             Assert.Equal("La cantidad no puede tener más de 3 decimales", Error(() => linea.Cantidad = "1,2345"));
+            Assert.Equal("La cantidad debe ser numérica.", Error(() => linea.Cantidad = "12a5"));
+            Assert.Equal("El precio unitario neto debe ser numérico.", Error(() => linea.PrecioUnitarioNeto = "3 990"));
+            linea.PrecioLista = " 4500";
+            linea.DetalleExento = DBNull.Value;
+            Assert.Equal(4500m, linea.PrecioLista);
+            Assert.Equal(DBNull.Value, linea.DetalleExento);
 
             Obj_Factura_DescuentosRecargos descuento = new Obj_Factura_DescuentosRecargos();
             descuento.TipoMovimiento = "Descuento";
@@ -135,6 +149,8 @@ namespace Obj_Produccion.Tests
             Assert.Equal(52, referencia.TipoDTReferencia);
             Assert.Equal("1200", referencia.FolioReferencia);
             Assert.Equal(4, ((byte[])referencia.ArchivoPDF).Length);
+            referencia.FechaReferencia = DBNull.Value;
+            Assert.Equal(DBNull.Value, referencia.FechaReferencia);
             Assert.Equal("El archivo de referencia supera el límite permitido de 1 MB.\nBusque Comprimir PDF en google o vaya a www.ilovepdf.com",
                 Error(() => referencia.ArchivoPDF = new byte[1048577]));
             Assert.Equal("El folio del documento de referencia no puede estar vacío.", Error(() => referencia.FolioReferencia = ""));

@@ -35,6 +35,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El tipo de guia no corresponde a ninguno de los códigos disponibles", Error(() => guia.TipoGuia = "10"));
             Assert.Equal("El tipo de despacho no es un valor válido.", Error(() => guia.TipoDespacho = "Avión"));
             Assert.Equal("El número de la guía de despacho debe ser numérico", Error(() => guia.NumeroGuia = "12-A"));
+
+            guia.TipoDespacho = null;
+            guia.FechaSalida = "16-03-2026";
+            Assert.Equal(new DateTime(2026, 3, 16), guia.FechaSalida);
         }
 
         [Fact]
@@ -81,6 +85,8 @@ namespace Obj_Produccion.Tests
             Assert.Equal("<TED><DD/></TED>", guia.TED);
             Assert.Equal("El timbre electrónico no esta en formato XML.", Error(() => guia.TED = "TED"));
             Assert.Equal("El código del envío DTE no debe ser menor que cero.", Error(() => guia.CodEnvioDTE = "-12"));
+            guia.DTE = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><DTE/>";
+            Assert.Equal("<?xml version=\"1.0\" encoding=\"UTF-8\"?><DTE />", guia.DTE);
         }
 
         [Fact]
@@ -113,6 +119,8 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El código del ingreso no puede estar vacío.", Error(() => detalle.CodIngreso = ""));
             Assert.Equal("El código del ingreso no puede tener más de 18 dígitos.", Error(() => detalle.CodIngreso = "1234567890123456789"));
             Assert.Equal("La cantidad de unidades no puede estar vacía.", Error(() => detalle.CantidadUnidades = ""));
+            detalle.CantidadUnidades = " 24";
+            Assert.Equal(24m, detalle.CantidadUnidades);
 
             Obj_Despacho despacho = new Obj_Despacho();
             despacho.CodDespacho = "10";
@@ -122,6 +130,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal(Listados.TipoDespacho.Separado, despacho.TipoDespacho);
             Assert.Equal("El tipo de numeración de pallets no es un valor válido para la lista disponible.", Error(() => despacho.TipoDespacho = "Mixto"));
             Assert.Equal("El tipo de numeración de pallets no puede estar vacío.", Error(() => despacho.TipoDespacho = " "));
+
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            despacho.FechaDespacho = "05-03-2026";
+            Assert.Equal(new DateTime(2026, 3, 5), despacho.FechaDespacho);
         }
     }
 }

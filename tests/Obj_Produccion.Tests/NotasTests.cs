@@ -37,6 +37,13 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El valor de si la nota es electrónica o no tiene un formato incorrecto.", Error(() => nota.Electronica = "si"));
             Assert.Equal("El código del envío DTE debe ser numérico y entero.", Error(() => nota.CodEnvioDTE = " "));
             Assert.Equal("77", nota.CodEnvioDTE);
+
+            nota.DTE = null;
+            nota.Fecha = DBNull.Value;
+            nota.TotalExento = DBNull.Value;
+            Assert.Equal(DBNull.Value, nota.DTE);
+            Assert.Equal(DBNull.Value, nota.Fecha);
+            Assert.Equal(DBNull.Value, nota.TotalExento);
         }
 
         [Fact]
@@ -66,6 +73,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal(Tipos.IndicadorExencion.NoFacturable, recargo.IndicadorExencion);
             Assert.Equal("El tipo de valor (Porcentaje o Peso) no es un valor válido para Tipos.TipoValor.", Error(() => recargo.TipoValor = "€"));
             Assert.Equal("El valor del descuento o recargo no puede estar vacío.", Error(() => recargo.Valor = ""));
+            recargo.Valor = "+12";
+            recargo.ValorOtraMoneda = " 12";
+            Assert.Equal(12m, recargo.Valor);
+            Assert.Equal(12m, recargo.ValorOtraMoneda);
 
             Obj_Nota_ImpuestosRetenciones impuesto = new Obj_Nota_ImpuestosRetenciones();
             impuesto.TipoImpuesto = "27";
@@ -87,6 +98,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El código de la referencia no corresponde a ninguno de los códigos disponibles", Error(() => referencia.CodigoReferenciaSII = "4"));
             Assert.Equal("El valor de El código de la referencia proporcionado no es numérico", Error(() => referencia.CodigoReferenciaSII = "Anula"));
             Assert.Equal("El código de referencia del SII no puede estar vacío.", Error(() => referencia.CodigoReferenciaSII = ""));
+            referencia.CodigoReferenciaSII = DBNull.Value;
+            referencia.FechaReferencia = DBNull.Value;
+            Assert.Equal(DBNull.Value, referencia.CodigoReferenciaSII);
+            Assert.Equal(DBNull.Value, referencia.FechaReferencia);
         }
     }
 }

@@ -27,6 +27,10 @@ namespace Obj_Produccion.Tests
 
             Assert.Equal("La cantidad no puede estar vacía.", Error(() => pedido.Cantidad = ""));
             Assert.Equal("La cantidad no puede ser menor que cero.", Error(() => pedido.Cantidad = "-3"));
+            pedido.Cantidad = " 5";
+            pedido.PrecioLista = "+990";
+            Assert.Equal(5m, pedido.Cantidad);
+            Assert.Equal(990m, pedido.PrecioLista);
             Assert.Equal("La fecha de despacho debe estar en formato dd-mm-aaaa", Error(() => pedido.FechaDespacho = "31-02-2026"));
             Assert.Equal("El código del formato debe ser numérico, entero y menor a 2147 millones", Error(() => pedido.CodFormato = "A1"));
             Assert.Equal("La razón social del cliente no puede estar vacía.", Error(() => pedido.RSCliente = ""));
@@ -69,6 +73,10 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El año no puede tener más de 4 dígitos.", Error(() => produccion.Anio = "20260"));
             Assert.Equal("El código del pedido debe ser numérico y entero.", Error(() => produccion.CodPedido = "P-1"));
             Assert.Equal("La cantidad de kilos no puede tener más de 2 decimales", Error(() => produccion.CantidadKilos = "1,234"));
+            produccion.CantidadKilos = "+150";
+            produccion.Batch = " 3";
+            Assert.Equal(150m, produccion.CantidadKilos);
+            Assert.Equal(3m, produccion.Batch);
         }
 
         [Fact]

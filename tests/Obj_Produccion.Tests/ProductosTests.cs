@@ -47,6 +47,13 @@ namespace Obj_Produccion.Tests
             Assert.Equal("La proporcion debe ser numérica entre 0 y 100", Error(() => producto.Proporcion = "101"));
             Assert.Equal("El peso de la receta no puede tener más de 2 decimales", Error(() => producto.PesoBase = "1,234"));
             Assert.Equal("El peso bruto no puede estar vacío.", Error(() => producto.PesoBruto = ""));
+
+            producto.PesoBase = null;
+            producto.FechaCosto = null;
+            producto.FechaHasta = null;
+            Assert.Equal(DBNull.Value, producto.PesoBase);
+            Assert.Equal(DBNull.Value, producto.FechaCosto);
+            Assert.Equal(DBNull.Value, producto.FechaHasta);
         }
 
         [Fact]
@@ -110,6 +117,12 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El peso de la unidad porcionada no puede tener más de 2 enteros.", Error(() => unidades.PesoUnidad = "123"));
             Assert.Equal("El tipo de porcionado no puede estar vacío.", Error(() => unidades.TipoPorcionado = ""));
             Assert.Equal("El código del producto cárnico no puede tener más de 0 decimales", Error(() => unidades.CodProducto = "12.0"));
+
+            unidades.TipoProceso = "Marinado";
+            unidades.TipoProceso = "";
+            Assert.Equal(DBNull.Value, unidades.TipoProceso);
+            Assert.Equal(0.25m, unidades.PesoUnidad);
+            Assert.Equal("El tipo de proceso no puede estar vacío", Error(() => granel.TipoProceso = ""));
         }
 
         [Fact]
@@ -134,6 +147,14 @@ namespace Obj_Produccion.Tests
             Assert.Equal("El peso del batch no puede ser menor que cero.", Error(() => orden.PesoBatch = "-5"));
             Assert.Equal("La semana de produccion debe ser numérica, entera y menor a 32000", Error(() => orden.Semana = "doce"));
             Assert.Equal("El código del producto cárnico no puede estar vacío.", Error(() => orden.CodProducto = ""));
+            orden.PesoBatch = " 12";
+            orden.FechaProduccion = DBNull.Value;
+            orden.FechaEntrega = DBNull.Value;
+            orden.FechaLimite = DBNull.Value;
+            Assert.Equal(12m, orden.PesoBatch);
+            Assert.Equal(DBNull.Value, orden.FechaProduccion);
+            Assert.Equal(DBNull.Value, orden.FechaEntrega);
+            Assert.Equal(DBNull.Value, orden.FechaLimite);
 
             Obj_ProduccionCarnes borrador = new Obj_ProduccionCarnes(true);
             borrador.FechaProduccion = "";
