@@ -117,7 +117,7 @@ namespace Obj_Produccion
                 int max_digitos = 10;
                 if (value == null)
                     _FolioDesde = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _FolioDesde = DBNull.Value;
                 else
                 {
@@ -160,7 +160,7 @@ namespace Obj_Produccion
                 int max_digitos = 10;
                 if (value == null)
                     _FolioHasta = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _FolioHasta = DBNull.Value;
                 else
                 {

@@ -1131,7 +1131,7 @@ namespace Obj_Produccion
                 int columnLength = 18;
                 if (value == null)
                     _TotalExento = DBNull.Value;
-                else if (value.ToString().Equals("null"))
+                else if (value.ToString().Equals("null") || value == DBNull.Value)
                     _TotalExento = DBNull.Value;
                 else
                 {
