@@ -490,7 +490,7 @@ namespace Obj_Produccion
                     _FechaSalida = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _FechaSalida = DBNull.Value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira) // Si es venta el valor es nulo
                     _FechaSalida = DBNull.Value;
                 else
                 {
@@ -525,7 +525,7 @@ namespace Obj_Produccion
                     _FechaLlegada = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _FechaLlegada = DBNull.Value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1)
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     _FechaLlegada = DBNull.Value;
                 else
                 {
@@ -748,7 +748,7 @@ namespace Obj_Produccion
                     _RutTransportista = DBNull.Value;
                 else {
                     // Si el tipo de despacho es venta (1), no se requiere rut de transportista
-                    if (_TipoDespacho != null && _TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1)
+                    if (_TipoDespacho != null && _TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira)
                     {
                         _RutTransportista = DBNull.Value;
                     }
@@ -787,7 +787,7 @@ namespace Obj_Produccion
                     _Chofer = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _Chofer = DBNull.Value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira) // Si es venta el valor es nulo
                     _Chofer = DBNull.Value;
                 else
                 {
@@ -817,7 +817,7 @@ namespace Obj_Produccion
                     _RutChofer = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _RutChofer = DBNull.Value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira) // Si es venta el valor es nulo
                     _RutChofer = DBNull.Value;
                 else
                 {
@@ -851,7 +851,7 @@ namespace Obj_Produccion
                     _Patente = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _Patente = value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira) // Si es venta el valor es nulo
                     _Patente = DBNull.Value;
                 else
                 {
@@ -883,7 +883,7 @@ namespace Obj_Produccion
                     _PatenteCarro = DBNull.Value;
                 else if (value.ToString() == Tipos.GlosaTransporte.Despachador.ToString() || value.ToString() == dte.Tipos.GetDescription(Tipos.GlosaTransporte.Cliente))
                     _PatenteCarro = value;
-                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == 1) // Si es venta el valor es nulo
+                else if (_TipoDespacho != DBNull.Value && Convert.ToInt32(_TipoDespacho) == (int)Tipos.TipoDespacho.Cliente_Retira) // Si es venta el valor es nulo
                     _PatenteCarro = DBNull.Value;
                 else
                 {
