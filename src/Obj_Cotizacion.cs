@@ -154,12 +154,12 @@ namespace Obj_Produccion
                     {
                         // Nine characters always fit in an int, whose maximum has ten digits, so
                         // only non-digits can make int.Parse fail here.
-                        int num1 = int.Parse(value.ToString());
+                        int numero = int.Parse(value.ToString());
 
-                        if (num1 < 0)
+                        if (numero < 0)
                             throw new Util.S_Excepcion("E", "El rut del cliente no puede ser menor que cero");
 
-                        RUT = num1.ToString();
+                        RUT = numero.ToString();
                     }
                     catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
@@ -369,12 +369,12 @@ namespace Obj_Produccion
                 {
                     // Only whole numbers in int range are accepted, so "1.5" is not accepted. The
                     // value is stored as the parsed number's text.
-                    int num1 = int.Parse(value.ToString());
+                    int numero = int.Parse(value.ToString());
 
-                    if (num1 < 0)
+                    if (numero < 0)
                         throw new Util.S_Excepcion("E", "El neto no debe ser menor que cero");
 
-                    NETO = num1.ToString();
+                    NETO = numero.ToString();
                 }
                 catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {
@@ -398,12 +398,12 @@ namespace Obj_Produccion
                     throw new Util.S_Excepcion("E", "El IVA no puede estar vacío");
                 try
                 {
-                    int num1 = int.Parse(value.ToString());
+                    int numero = int.Parse(value.ToString());
 
-                    if (num1 < 0)
+                    if (numero < 0)
                         throw new Util.S_Excepcion("E", "El IVA no puede ser menor que cero");
 
-                    IVA = num1.ToString();
+                    IVA = numero.ToString();
                 }
                 catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {
@@ -430,12 +430,12 @@ namespace Obj_Produccion
                 {
                     try
                     {
-                        int num1 = int.Parse(value.ToString());
+                        int numero = int.Parse(value.ToString());
 
-                        if (num1 < 0)
+                        if (numero < 0)
                             throw new Util.S_Excepcion("E", "Otros Impuestos no debe ser menor que cero");
 
-                        OTROS_IMPUESTOS = num1.ToString();
+                        OTROS_IMPUESTOS = numero.ToString();
                     }
                     catch (Exception ex) when (!(ex is Util.S_Excepcion))
                     {
@@ -460,12 +460,12 @@ namespace Obj_Produccion
                     throw new Util.S_Excepcion("E", "El total no puede estar vacío");
                 try
                 {
-                    int num1 = int.Parse(value.ToString());
+                    int numero = int.Parse(value.ToString());
 
-                    if (num1 < 0)
+                    if (numero < 0)
                         throw new Util.S_Excepcion("E", "El total no puede ser menor que cero");
 
-                    TOTAL = num1.ToString();
+                    TOTAL = numero.ToString();
                 }
                 catch (Exception ex) when (!(ex is Util.S_Excepcion))
                 {

@@ -40,12 +40,12 @@ namespace Obj_Produccion
                     value = ((int)(Tipos.TipoDT)value).ToString();
                 else if (value != null)
                 {
-                    if (int.TryParse(value.ToString(), out int num1))
+                    if (int.TryParse(value.ToString(), out int codigo))
                     {
                         // A numeric code passes only if it maps to a named member. An undefined
                         // code converts to its own digits, which match no member name, so
                         // IsDefined rejects it.
-                        if (!Enum.IsDefined(typeof(Tipos.TipoDT), ((Tipos.TipoDT)num1).ToString()))
+                        if (!Enum.IsDefined(typeof(Tipos.TipoDT), ((Tipos.TipoDT)codigo).ToString()))
                             throw new Exception("El tipo de documento no corresponde a ninguno de los códigos disponibles");
                     }
                     else
@@ -67,10 +67,10 @@ namespace Obj_Produccion
                     {
                         // short.Parse limits the code to Int16 range; the code is stored as an
                         // int.
-                        int num1 = short.Parse(value.ToString());
-                        if (num1 < 0)
+                        int codigo = short.Parse(value.ToString());
+                        if (codigo < 0)
                             throw new Exception("El código del tipo de documento tributario no debe ser menor que cero.");
-                        _TipoDT = num1;
+                        _TipoDT = codigo;
                     }
                     catch (Exception ex) when (ex.GetType() != typeof(Exception))
                     {
@@ -106,8 +106,8 @@ namespace Obj_Produccion
                         value = ((int)(Tipos.TipoGuia)value).ToString();
                     else
                     {          
-                        if (int.TryParse(value.ToString(), out int num1)) {
-                            if (!Enum.IsDefined(typeof(Tipos.TipoGuia), ((Tipos.TipoGuia)num1).ToString()))
+                        if (int.TryParse(value.ToString(), out int codigo)) {
+                            if (!Enum.IsDefined(typeof(Tipos.TipoGuia), ((Tipos.TipoGuia)codigo).ToString()))
                                 throw new Exception("El tipo de guia no corresponde a ninguno de los códigos disponibles");
                         }
                         else

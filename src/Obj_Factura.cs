@@ -563,22 +563,22 @@ namespace Obj_Produccion
 
 
                     // Si el valor no es numérico o no se pudo convertir a short, lanzar una excepción
-                    short valueInt = 0;
+                    short valueShort = 0;
                     // The text is trimmed before parsing, so " 30 " is accepted as 30. Values
                     // above 32767 fail here with the "menor a 32000" message.
-                    if (!Int16.TryParse(value.ToString().Trim(), out valueInt))
+                    if (!Int16.TryParse(value.ToString().Trim(), out valueShort))
                         throw new Exception("Los días de credito de una factura debe ser numérico, entero y menor a 32000");
 
                     // El valor se pudo convertir a short, verificar que no sea menor que cero
-                    if (valueInt < 0)
+                    if (valueShort < 0)
                         throw new Exception("Los días de credito de una factura no debe ser menor que cero.");
 
                     // Verificar que el valor no supere la longitud de la columna
-                    if (valueInt.ToString().Length > columnLength)
+                    if (valueShort.ToString().Length > columnLength)
                         throw new Exception("Los días de credito de una factura no puede tener más de " + columnLength.ToString() + " dígitos.");
 
                     // El valor es válido, asignarlo a _DiasCredito
-                    _DiasCredito = (int)valueInt;
+                    _DiasCredito = (int)valueShort;
                 }
             }
         }
@@ -1051,20 +1051,20 @@ namespace Obj_Produccion
                     }
 
                     // Si el valor no es numérico o no se pudo convertir a short, lanzar una excepción
-                    short valueInt2 = 0;
-                    if (!Int16.TryParse(value.ToString().Trim(), out valueInt2))
+                    short valueShort = 0;
+                    if (!Int16.TryParse(value.ToString().Trim(), out valueShort))
                         throw new Exception("El tipo de venta debe ser numérico, entero y menor a 32000");
 
                     // El valor se pudo convertir a short, verificar que no sea menor que cero
-                    if (valueInt2 < 0)
+                    if (valueShort < 0)
                         throw new Exception("El tipo de venta no debe ser menor que cero.");
 
                     // Verificar que el valor no supere la longitud de la columna
-                    if (valueInt2.ToString().Length > columnLength)
+                    if (valueShort.ToString().Length > columnLength)
                         throw new Exception("El tipo de venta no puede tener más de " + columnLength.ToString() + " dígitos.");
                     
                     // El valor es válido, asignarlo a _TipoVenta
-                    _TipoVenta = (int)valueInt2;
+                    _TipoVenta = (int)valueShort;
                 }
             }
         }
